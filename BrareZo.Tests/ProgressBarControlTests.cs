@@ -1,0 +1,26 @@
+using System.Drawing;
+using BrareZo;
+using Xunit;
+
+namespace BrareZo.Tests
+{
+	public class ProgressBarControlTests
+	{
+		[Fact]
+		public void HalfValueFillsLeftOfTheMiddleAndLeavesTheRightEmpty()
+		{
+			ProgressBarControl bar = new ProgressBarControl();
+			bar.Size = new Size(170, 20);
+			bar.FillColor = Color.Red;
+			bar.EmptyColor = Color.Blue;
+			bar.Value = 50;
+
+			Bitmap shot = Draw.Control(bar);
+
+			Color filled = shot.GetPixel(60, 10);
+			Color empty = shot.GetPixel(120, 10);
+			Assert.True(filled.R > 200 && filled.B < 100, "fill " + filled);
+			Assert.True(empty.B > 150 && empty.R < 50, "empty " + empty);
+		}
+	}
+}
