@@ -15,7 +15,7 @@ namespace BrareZo.Tests
 			bar.EmptyColor = Color.Blue;
 			bar.Value = 50;
 
-			Bitmap shot = Draw.Control(bar);
+			Bitmap shot = Ui.Draw(bar);
 
 			Color filled = shot.GetPixel(60, 10);
 			Color empty = shot.GetPixel(120, 10);

@@ -106,7 +106,24 @@ namespace Example
 			table.SetValues(new string[,] { { "Temp", "21", "C" }, { "Humidity", "40", "%" }, { "Speed", "3", "m/s" }, { "Level", "75", "%" } });
 			table.SetValue(0, 1, "22");
 
-			form.Controls.AddRange(new Control[] { status, calendar, clock, whirl, check, tick, progress, progressV, slider, sliderV, round, gradient, ellipse, triangles, table });
+			TrendControl trend = new TrendControl();
+			trend.Bounds = new Rectangle(270, 300, 320, 108);
+			trend.BackColor2 = Color.DarkGreen;
+			trend.ValueCount = 2;
+			trend.MaximumValue = 100;
+			trend.RefreshInterval = 200;
+			trend.TimeLineSpan = 10;
+			Random random = new Random();
+			int level = 50;
+			trend.Refresh += delegate(TrendControl.TrendEventArgs e)
+			{
+				level = Math.Max(5, Math.Min(95, level + random.Next(-8, 9)));
+				e.Values[0] = level;
+				e.Values[1] = random.Next(20, 40);
+			};
+			trend.Start();
+
+			form.Controls.AddRange(new Control[] { status, calendar, clock, whirl, check, tick, progress, progressV, slider, sliderV, round, gradient, ellipse, triangles, table, trend });
 			Application.Run(form);
 		}
 
