@@ -186,7 +186,7 @@ namespace BrareZo
 		private	int		year;
 		private	int[]	daysofmonth = {31,28,31,30,31,30,31,31,30,31,30,31};
 		private	string[]	strDayOfWeekHan = {"일","월","화","수","목","금","토"};
-		private	string[]	strDayOfWeekEng = {"Sun","Mon","Tue","Wen","Thu","Fri","Sat"};
+		private	string[]	strDayOfWeekEng = {"Sun","Mon","Tue","Wed","Thu","Fri","Sat"};
 		private Hashtable htMemo = new Hashtable();
 		private	bool	bMessage = false;
 		private	Language	lMode = Language.Korean;
@@ -483,7 +483,7 @@ namespace BrareZo
 			for(int i=1;i<=iDays;i++)
 			{
 				int	nWidth = (this.Width - 6) / nCols;
-				int	nHeight = (this.Height-(this.Height-8)/5)/ nRows;
+				int	nHeight = (this.Height - 6) / nRows;
 				
 				int	nIndex = i-1+(int)firstDay.DayOfWeek;
 				if(e.X >= nWidth*(nIndex%7)+3

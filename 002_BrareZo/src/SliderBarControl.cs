@@ -323,12 +323,12 @@ namespace BrareZo
 				nMaxValue = value; 
 				// Rebuilds the list of every divisor of MaxValue that Divide chooses from. Despite
 				// the field name, the list holds divisors, not primes. The current Divide value is
-				// not re-snapped here, so it can stop dividing a new MaxValue until Divide is set
-				// again.
+				// then snapped again to the new list.
 				alPrimeNumber.Clear();
 				for(int i = 1; i<=nMaxValue; i++)
 					if(nMaxValue % i == 0) 
 						alPrimeNumber.Add(i);
+				Divide = nDivide;
 				Invalidate();
 			}
 		}
@@ -681,10 +681,7 @@ namespace BrareZo
 				if(nDivide != 1) 
 				{
 					int k = nValue % (nMaxValue / nDivide);
-					// The vertical branch rounds up when k equals half a step, while the
-					// horizontal branch uses a strict greater-than, so the same remainder can snap
-					// differently in the two modes.
-					if(k >= (nMaxValue / nDivide) / 2)
+					if(k > (nMaxValue / nDivide) / 2)
 						nValue = (nMaxValue / nDivide) - k+ nValue ;
 					else nValue -= k;
 				}
