@@ -20,11 +20,6 @@ namespace BrareZo.Tests
 			return trend;
 		}
 
-		static bool IsLine(Color c)
-		{
-			return c.R > 200 && c.G < 50 && c.B < 50;
-		}
-
 		[Fact]
 		public void TimerAsksRefreshForSamplesAndDrawsThemAtTheirHeight()
 		{
@@ -44,8 +39,8 @@ namespace BrareZo.Tests
 			trend.Stop();
 
 			Bitmap shot = Ui.Draw(trend);
-			Assert.True(IsLine(shot.GetPixel(99, 25)), "line at y 25: " + shot.GetPixel(99, 25));
-			Assert.False(IsLine(shot.GetPixel(99, 10)));
+			Assert.True(Ui.IsRed(shot.GetPixel(99, 25)), "line at y 25: " + shot.GetPixel(99, 25));
+			Assert.False(Ui.IsRed(shot.GetPixel(99, 10)));
 		}
 
 		[Fact]
@@ -59,13 +54,13 @@ namespace BrareZo.Tests
 			trend.SetValues(new int[] { 10 });
 
 			Bitmap shot = Ui.Draw(trend);
-			Assert.True(IsLine(shot.GetPixel(99, 45)));
-			Assert.True(IsLine(shot.GetPixel(95, 45)));
+			Assert.True(Ui.IsRed(shot.GetPixel(99, 45)));
+			Assert.True(Ui.IsRed(shot.GetPixel(95, 45)));
 			// The dropped 90 would have started a line at x 91, y 5.
-			Assert.False(IsLine(shot.GetPixel(91, 5)));
+			Assert.False(Ui.IsRed(shot.GetPixel(91, 5)));
 
 			trend.Clear();
-			Assert.False(IsLine(Ui.Draw(trend).GetPixel(99, 45)));
+			Assert.False(Ui.IsRed(Ui.Draw(trend).GetPixel(99, 45)));
 		}
 	}
 }
