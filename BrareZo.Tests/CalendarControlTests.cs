@@ -19,7 +19,7 @@ namespace BrareZo.Tests
 
 		// Top left of a day's cell: on 216x180 the columns are (216-6)/7 = 30 px and the rows
 		// (180-6)/8 = 21 px, below the header and weekday rows.
-		static Point Cell(int year, int month, int day)
+		internal static Point Cell(int year, int month, int day)
 		{
 			int index = day - 1 + (int)new DateTime(year, month, 1).DayOfWeek;
 			return new Point(30 * (index % 7) + 3, 21 * (index / 7 + 2) + 2);

@@ -6,10 +6,15 @@ using BrareZo;
 namespace Example
 {
 	// One window holding every BrareZo control; what the controls report shows in the label at the top.
-	static class Program
+	public static class Program
 	{
 		[STAThread]
 		static void Main()
+		{
+			Application.Run(CreateForm());
+		}
+
+		public static Form CreateForm()
 		{
 			Form form = new Form();
 			form.Text = "BrareZo";
@@ -124,7 +129,7 @@ namespace Example
 			trend.Start();
 
 			form.Controls.AddRange(new Control[] { status, calendar, clock, whirl, check, tick, progress, progressV, slider, sliderV, round, gradient, ellipse, triangles, table, trend });
-			Application.Run(form);
+			return form;
 		}
 
 		// A press on the slider sets its Value; the progress bar and the label show it.
