@@ -74,6 +74,31 @@ namespace BrareZo.Tests
 		}
 
 		[Fact]
+		public void BackColorSetAfterwardsShowsAroundTheFace()
+		{
+			Control[] buttons = { new RoundButtonControl(), new RoundGradientButtonControl(), new EllipseButtonControl(), new TriangleButtonControl() };
+			foreach (Control button in buttons)
+			{
+				button.Size = new Size(50, 50);
+				button.BackColor = Color.Red;
+				Assert.True(Ui.IsRed(Ui.Draw(button).GetPixel(0, 0)), button.GetType().Name);
+			}
+		}
+
+		[Fact]
+		public void ButtonsLiveThroughALayoutThatSqueezesThemToZero()
+		{
+			Control[] buttons = { new RoundButtonControl(), new RoundGradientButtonControl(), new TriangleButtonControl() };
+			foreach (Control button in buttons)
+			{
+				button.BackColor = Color.White;
+				button.Size = new Size(0, 50);
+				button.Size = new Size(50, 50);
+				Assert.NotEqual(Color.White.ToArgb(), Ui.Draw(button).GetPixel(25, 40).ToArgb());
+			}
+		}
+
+		[Fact]
 		public void TriangleButtonPointsWhereDirectionSays()
 		{
 			TriangleButtonControl button = new TriangleButtonControl();

@@ -63,5 +63,16 @@ namespace BrareZo.Tests
 			Ui.Press(slider, 75, 13);
 			Assert.Equal(3, slider.Value);
 		}
+
+		[Fact]
+		public void LivesThroughALayoutThatSqueezesItToZero()
+		{
+			SliderBarControl slider = Slider(SliderBarControl.Mode.HORIZON, 1);
+			slider.Size = new Size(206, 0);
+			slider.Size = new Size(206, 27);
+			slider.FillColor = Color.Red;
+			slider.Value = 100;
+			Assert.True(Ui.IsRed(Ui.Draw(slider).GetPixel(100, 20)));
+		}
 	}
 }

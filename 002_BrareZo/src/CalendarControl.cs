@@ -408,6 +408,7 @@ namespace BrareZo
 			}
 			b.Dispose();
 			g.Dispose();
+			p.Dispose();
 			
 			if(Environment.OSVersion.Platform == PlatformID.WinCE)
 				e.Graphics.DrawImage(bmp,0,0);

@@ -84,6 +84,10 @@ namespace BrareZo
 				{
 					components.Dispose();
 				}
+				if(bmMem != null)
+				{
+					bmMem.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
@@ -467,6 +471,7 @@ namespace BrareZo
 			pen.Color = lineColor;
 			g.DrawRectangle(pen, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
 			g.Dispose();
+			pen.Dispose();
 			// The four corner pixels are painted in the parent's back colour so the outer frame
 			// looks rounded. They are set after g is disposed, so the Graphics drawing is finished
 			// first.

@@ -81,6 +81,10 @@ namespace BrareZo
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                timer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

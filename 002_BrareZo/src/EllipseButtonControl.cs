@@ -82,6 +82,15 @@ namespace BrareZo
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                if (bmClick != null)
+                    bmClick.Dispose();
+                if (bmNoClick != null)
+                    bmNoClick.Dispose();
+                ia.Dispose();
+                ia2.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -250,7 +259,8 @@ namespace BrareZo
   
         /// <summary>
         /// The bitmaps track the control size, so they are replaced here and redrawn before the
-        /// base raises Resize.
+        /// base raises Resize. At a zero width or height no bitmap can be made, so there are none
+        /// until the next resize.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
@@ -258,10 +268,21 @@ namespace BrareZo
                 bmClick.Dispose();
             if (bmNoClick != null)
                 bmNoClick.Dispose();
-            bmClick = new Bitmap(this.Width,this.Height);
-            bmNoClick = new Bitmap(this.Width, this.Height);
+            bool bSize = this.Width > 0 && this.Height > 0;
+            bmClick = bSize ? new Bitmap(this.Width,this.Height) : null;
+            bmNoClick = bSize ? new Bitmap(this.Width, this.Height) : null;
             ReBitmapSet();
             base.OnResize(e);
+        }
+
+        /// <summary>
+        /// The clear in DrawElip sets the area outside the ellipses to BackColor, so a change of
+        /// it, or of the parent's that it follows, redraws the bitmaps.
+        /// </summary>
+        protected override void OnBackColorChanged(EventArgs e)
+        {
+            ReBitmapSet();
+            base.OnBackColorChanged(e);
         }
         /// <summary>
         /// Paints a vertical gradient over the whole bitmap, then lays a mask on top so that only
@@ -397,7 +418,8 @@ namespace BrareZo
             if (Environment.OSVersion.Platform == PlatformID.WinCE)
             {
                 // When pressed, bmNoClick is drawn, since it holds the click colours.
-                e.Graphics.DrawImage(bClick ? bmNoClick : bmClick, new Point(0,0));
+                if (bmClick != null && bmNoClick != null)
+                    e.Graphics.DrawImage(bClick ? bmNoClick : bmClick, new Point(0,0));
             }
             else
             {

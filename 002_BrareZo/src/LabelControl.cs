@@ -26,6 +26,7 @@ namespace BrareZo{
 			label.Size=new Size(this.Width-10,this.Height-10);
 			label.BackColor=labelColor;
 			label.ForeColor=textColor;
+			label.Text=text;
 		}
 
 		/// <summary>
@@ -48,9 +49,10 @@ namespace BrareZo{
 			}
 			set{ 
 				// The font is set on the inner label as well, because OnResize measures and draws
-				// the text with the label's font.
+				// the text with the label's font, and OnResize fits the label to it again.
 				label.Font = value;
 				base.Font =value;
+				OnResize(EventArgs.Empty);
 			}
 			
 		}
@@ -116,7 +118,7 @@ namespace BrareZo{
 				return bLeftRectMode;
 			}
 		}		
-		[DefaultValue("Text")]  
+		[DefaultValue("test")]  
 		public string     TextValue{
 			set{
 				// The text is stored in the field as well as on the label, and the getter returns

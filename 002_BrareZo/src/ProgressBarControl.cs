@@ -152,10 +152,12 @@ namespace BrareZo
         /// <summary>
         /// This rebuilds both cached bitmaps, the full bar and the empty bar, at the current size.
         /// Painting only copies from them, so they must exist and match Width and Height before any
-        /// paint.
+        /// paint. At a zero width or height, where no bitmap can be made and nothing is painted,
+        /// the last ones are kept until the next resize.
         /// </summary>
         private void RefreshInitControl()
         {
+            if (Width == 0 || Height == 0) return;
             if (bmMemF != null) bmMemF.Dispose();
             if (bmMemE != null) bmMemE.Dispose();
             bmMemF = new Bitmap(Width, Height);
@@ -467,6 +469,12 @@ namespace BrareZo
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                if (bmMemF != null) bmMemF.Dispose();
+                if (bmMemE != null) bmMemE.Dispose();
+                p.Dispose();
             }
             base.Dispose(disposing);
         }

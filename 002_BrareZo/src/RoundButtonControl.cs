@@ -40,7 +40,7 @@ namespace BrareZo
 		/// <summary>
 		/// Setting this rebuilds both faces, because the caption is baked into the bitmaps.
 		/// </summary>
-		[DefaultValue ("Text")]
+		[DefaultValue ("")]
 		public string TextValue
 		{
 			get			{ return this.text;	}
@@ -91,10 +91,12 @@ namespace BrareZo
 		/// Renders both faces at the current Width and Height. The pressed face (bmMemOn) is filled
 		/// with clickForeColor and the released face (bmMemOff) with ForeColor. Order matters:
 		/// clear, fill the body, draw the bevel lines, then the caption last so it stays on top.
-		/// The previous bitmap is disposed before it is replaced.
+		/// The previous bitmap is disposed before it is replaced. At a zero width or height, where
+		/// no bitmap can be made, the last faces are kept until the next resize.
 		/// </summary>
 		protected void RefreshBitmap()
 		{
+			if(this.Width == 0 || this.Height == 0)	return;
 			if(bmMemOn != null )		bmMemOn.Dispose();
 
 			// Fixed to true so this first half uses clickForeColor; the second half uses false for
@@ -373,6 +375,12 @@ namespace BrareZo
 			{
 				components.Dispose();
 			}
+			if(disposing)
+			{
+				if(bmMemOn != null )		bmMemOn.Dispose();
+				if(bmMemOff != null )		bmMemOff.Dispose();
+				ia.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		//Do not change this code
@@ -421,6 +429,20 @@ namespace BrareZo
 			set			{	base.ForeColor = value;
 				RefreshBitmap();
 				this.Invalidate();}
+		}
+		/// <summary>
+		/// The faces are cleared to BackColor and carry the caption in Font, so a change of either,
+		/// or of the parent's that they follow, rebuilds them.
+		/// </summary>
+		protected override void OnBackColorChanged(EventArgs e)
+		{
+			RefreshBitmap();
+			base.OnBackColorChanged (e);
+		}
+		protected override void OnFontChanged(EventArgs e)
+		{
+			RefreshBitmap();
+			base.OnFontChanged (e);
 		}
 
 		

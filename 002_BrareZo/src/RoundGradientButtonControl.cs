@@ -96,6 +96,11 @@ namespace BrareZo
                 {
                     components.Dispose();
                 }
+                if(bmMemOff!=null)
+                    bmMemOff.Dispose();
+                if(bmMemOn!=null)
+                    bmMemOn.Dispose();
+                ia.Dispose();
             }
             base.Dispose( disposing );
         }
@@ -112,18 +117,15 @@ namespace BrareZo
 
         }
 
-        /// <summary>
-        /// The face bitmaps are released only when they are replaced, not in Dispose.
-        /// </summary>
         private ImageAttributes ia=new ImageAttributes();
 
         private Color startColor=Color.FromArgb(136,190,211);
         /// <summary>
-        /// The default value declared to the designer is "Text", while the field starts as an empty
-        /// string. The setter re-renders both faces before invalidating, so the new text shows on
-        /// the next paint.
+        /// The default value declared to the designer is the empty string the field starts as. The
+        /// setter re-renders both faces before invalidating, so the new text shows on the next
+        /// paint.
         /// </summary>
-        [System.ComponentModel.DefaultValue("Text")]
+        [System.ComponentModel.DefaultValue("")]
         public string TextValue
         {
             get
@@ -306,6 +308,10 @@ namespace BrareZo
 
         protected void RefreshBitmap()
         {
+            // A zero width or height makes the Bitmap constructor throw, which can happen during a
+            // resize to zero, so the last faces are kept until the next resize.
+            if(this.Width==0||this.Height==0)
+                return;
             if(bmMemOff!=null)
                 bmMemOff.Dispose();
             
@@ -314,8 +320,7 @@ namespace BrareZo
             // further down. Any property that changes appearance must call this method again, or
             // the cached faces stay out of date.
             bool b=false;
-            // The bitmap takes the control's current size. A zero width or height makes the Bitmap
-            // constructor throw, which can happen during a resize to zero.
+            // The bitmap takes the control's current size.
             bmMemOff=new Bitmap(this.Width,this.Height);
             Graphics memOff=Graphics.FromImage(bmMemOff);
             SolidBrush sb=new SolidBrush(b?clickStartColor:startColor);
@@ -477,6 +482,20 @@ namespace BrareZo
         {
             RefreshBitmap();
             base.OnResize (e);
+        }
+        /// <summary>
+        /// The faces are cleared to BackColor and carry the caption in Font, so a change of either,
+        /// or of the parent's that they follow, rebuilds them.
+        /// </summary>
+        protected override void OnBackColorChanged(EventArgs e)
+        {
+            RefreshBitmap();
+            base.OnBackColorChanged (e);
+        }
+        protected override void OnFontChanged(EventArgs e)
+        {
+            RefreshBitmap();
+            base.OnFontChanged (e);
         }
         
         /// <summary>

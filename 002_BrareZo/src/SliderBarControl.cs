@@ -87,6 +87,8 @@ namespace BrareZo
 			{
 				if( components != null )
 					components.Dispose();
+				if(bmMem!=null)
+					bmMem.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -598,6 +600,7 @@ namespace BrareZo
 				e.Graphics.DrawImage(bmMem, 0, 0);
 			}
 			g.Dispose();
+			pen.Dispose();
 		}
 
 		/// <summary>
@@ -631,13 +634,17 @@ namespace BrareZo
 
 		/// <summary>
 		/// Recreates the back buffer at the new size so painting never draws into a bitmap of stale
-		/// dimensions. The old bitmap is disposed first.
+		/// dimensions. The old bitmap is disposed first. At a zero width or height, where no bitmap
+		/// can be made and nothing is painted, the old one is kept until the next resize.
 		/// </summary>
 		protected override void OnResize(EventArgs e)
 		{
-			if(bmMem!=null)
-				bmMem.Dispose();
-			bmMem = new System.Drawing.Bitmap(Width, Height);
+			if(Width > 0 && Height > 0)
+			{
+				if(bmMem!=null)
+					bmMem.Dispose();
+				bmMem = new System.Drawing.Bitmap(Width, Height);
+			}
 
 			base.OnResize(e);
 		}

@@ -254,7 +254,8 @@ namespace BrareZo
 
 		/// <summary>
 		/// Both bitmaps are rebuilt at the new size. ReBitmapSet redraws only bitmaps that exist,
-		/// so nothing is drawn before the first resize.
+		/// so nothing is drawn before the first resize, nor at a zero width or height, where no
+		/// bitmap can be made.
 		/// </summary>
 		protected override void OnResize(System.EventArgs e)
 		{
@@ -268,10 +269,21 @@ namespace BrareZo
 				bmNoClick.Dispose();
 				bmNoClick=null;
 			}
-			bmClick=new Bitmap(Width,Height);
-			bmNoClick=new Bitmap(Width,Height);
+			bool bSize=Width>0&&Height>0;
+			bmClick=bSize?new Bitmap(Width,Height):null;
+			bmNoClick=bSize?new Bitmap(Width,Height):null;
 			ReBitmapSet();
 			base.OnResize(e);
+		}
+
+		/// <summary>
+		/// DrawTriagle clears each face to BackColor, so a change of it, or of the parent's that it
+		/// follows, redraws both faces.
+		/// </summary>
+		protected override void OnBackColorChanged(System.EventArgs e)
+		{
+			ReBitmapSet();
+			base.OnBackColorChanged(e);
 		}
 
 		/// <summary>
@@ -348,7 +360,7 @@ namespace BrareZo
 			gmem.ReleaseHdc(hdcMem);
 
 			// Blanks a strip along the base with the key colour so the border also shows at the
-			// base. Its depth is nLineWidth scaled by half the width over the slant length h. For
+			// base. Its depth is nLineWidth scaled by half the base over the slant length h. For
 			// example, W=100 and H=100 give h=sqrt(50*50+100*100)≈111.8, so gg=20*50/111.8≈8.9,
 			// which rounds to 9. Width/2 uses integer division, so odd widths lose half a pixel.
 			if(e==true)
@@ -369,12 +381,12 @@ namespace BrareZo
 						gmem.FillRectangle(r,new Rectangle(0,0,Width,Convert.ToInt32(j)));
 						break;
 					case eDirection.LEFT:	
-						k=Math.Sqrt((double)(Width/2*(Width/2)+Height*(Height)));
+						k=Math.Sqrt((double)(Height/2*(Height/2)+Width*(Width)));
 						l=(double)nLineWidth*((double)(Height/2)/k);
 						gmem.FillRectangle(r,new Rectangle(Width-Convert.ToInt32(l),0,Convert.ToInt32(l),Height));
 						break;
 					case eDirection.RIGHT:
-						f=Math.Sqrt((double)(Width/2*(Width/2)+Height*(Height)));
+						f=Math.Sqrt((double)(Height/2*(Height/2)+Width*(Width)));
 						ff=(double)nLineWidth*((double)(Height/2)/f);
 						gmem.FillRectangle(r,new Rectangle(0,0,Convert.ToInt32(ff),Height));
 						break;
@@ -435,13 +447,15 @@ namespace BrareZo
 		}
 
 		/// <summary>
-		/// On WinCE nothing checks for null here, so painting relies on OnResize having created
-		/// both bitmaps first.
+		/// Nothing is painted until OnResize has created both bitmaps.
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			if( System.Environment.OSVersion.Platform == PlatformID.WinCE ) 
-				e.Graphics.DrawImage(bClick==true?bmNoClick:bmClick,0,0);
+			{
+				if(bmClick!=null&&bmNoClick!=null)
+					e.Graphics.DrawImage(bClick==true?bmNoClick:bmClick,0,0);
+			}
 			else
 			if(bmClick!=null&&bmNoClick!=null)
 				e.Graphics.DrawImage(bClick==true?bmNoClick:bmClick,0,0);
@@ -507,6 +521,10 @@ namespace BrareZo
 				{
 					components.Dispose();
 				}
+				if(bmClick!=null)bmClick.Dispose();
+				if(bmNoClick!=null)bmNoClick.Dispose();
+				ia.Dispose();
+				ia2.Dispose();
 			}
 			base.Dispose( disposing );
 		}

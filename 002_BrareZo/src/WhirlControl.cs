@@ -364,6 +364,11 @@ namespace BrareZo
                 {
                     components.Dispose();
                 }
+                timer1.Dispose();
+                bmWhirlBG.Dispose();
+                bmWhirlPoint.Dispose();
+                ia.Dispose();
+                ia2.Dispose();
             }
             base.Dispose(disposing);
         }
