@@ -84,10 +84,10 @@ namespace BrareZo
             }
             if (disposing)
             {
-                if (bmClick != null)
-                    bmClick.Dispose();
                 if (bmNoClick != null)
                     bmNoClick.Dispose();
+                if (bmClick != null)
+                    bmClick.Dispose();
                 ia.Dispose();
                 ia2.Dispose();
             }
@@ -106,8 +106,8 @@ namespace BrareZo
         }
 
       
-        private Bitmap bmClick = null;
         private Bitmap bmNoClick = null;
+        private Bitmap bmClick = null;
 
         private ImageAttributes ia = new ImageAttributes();
         private ImageAttributes ia2 = new ImageAttributes();
@@ -264,13 +264,13 @@ namespace BrareZo
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
-            if (bmClick != null)
-                bmClick.Dispose();
             if (bmNoClick != null)
                 bmNoClick.Dispose();
+            if (bmClick != null)
+                bmClick.Dispose();
             bool bSize = this.Width > 0 && this.Height > 0;
-            bmClick = bSize ? new Bitmap(this.Width,this.Height) : null;
-            bmNoClick = bSize ? new Bitmap(this.Width, this.Height) : null;
+            bmNoClick = bSize ? new Bitmap(this.Width,this.Height) : null;
+            bmClick = bSize ? new Bitmap(this.Width, this.Height) : null;
             ReBitmapSet();
             base.OnResize(e);
         }
@@ -402,30 +402,29 @@ namespace BrareZo
             GC.Collect();
         }
         /// <summary>
-        /// Bitmaps exist only after the first OnResize, so before that this does nothing. bmClick
-        /// gets the normal colours and bmNoClick the pressed colours. OnPaint relies on that
-        /// pairing.
+        /// Bitmaps exist only after the first OnResize, so before that this does nothing. bmNoClick
+        /// gets the normal colours and bmClick the pressed colours.
         /// </summary>
         public void ReBitmapSet()
         {
-            if (bmClick != null)
-                DrawElip(bmClick, false);
             if (bmNoClick != null)
-                DrawElip(bmNoClick, true);
+                DrawElip(bmNoClick, false);
+            if (bmClick != null)
+                DrawElip(bmClick, true);
         }
         protected override void OnPaint(PaintEventArgs e)
         {
             if (Environment.OSVersion.Platform == PlatformID.WinCE)
             {
-                // When pressed, bmNoClick is drawn, since it holds the click colours.
-                if (bmClick != null && bmNoClick != null)
-                    e.Graphics.DrawImage(bClick ? bmNoClick : bmClick, new Point(0,0));
+                // When pressed, bmClick is drawn, since it holds the click colours.
+                if (bmNoClick != null && bmClick != null)
+                    e.Graphics.DrawImage(bClick ? bmClick : bmNoClick, new Point(0,0));
             }
             else
             {
-                if (bmClick != null && bmNoClick != null)
+                if (bmNoClick != null && bmClick != null)
                 {
-                    e.Graphics.DrawImage(bClick ? bmNoClick : bmClick, new Point(0, 0));
+                    e.Graphics.DrawImage(bClick ? bmClick : bmNoClick, new Point(0, 0));
                 }
 
             }

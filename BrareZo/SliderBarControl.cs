@@ -188,21 +188,21 @@ namespace BrareZo
 			set
 			{
 				nDivide = value;
-				if(alPrimeNumber.Count > 0) 
+				if(alDivisor.Count > 0) 
 				{
 					// Replaces the requested count with the nearest divisor of MaxValue, so every
 					// tick falls on a whole value. On a tie the smaller divisor wins, because only
 					// a strictly smaller distance replaces the current pick. Example: MaxValue
 					// 100, request 7 gives 5.
-					int d = Math.Abs((int)alPrimeNumber[0] - nDivide);
+					int d = Math.Abs((int)alDivisor[0] - nDivide);
 					int index = 0;
-					for(int i = 1; i < alPrimeNumber.Count; i++)
-						if(Math.Abs(Convert.ToInt32(alPrimeNumber[i]) - nDivide) < d)
+					for(int i = 1; i < alDivisor.Count; i++)
+						if(Math.Abs(Convert.ToInt32(alDivisor[i]) - nDivide) < d)
 						{
-							d = Math.Abs(Convert.ToInt32(alPrimeNumber[i]) - nDivide);
+							d = Math.Abs(Convert.ToInt32(alDivisor[i]) - nDivide);
 							index = i;
 						}
-					nDivide = (int)alPrimeNumber[index];
+					nDivide = (int)alDivisor[index];
 				}
 				// The later caps can still leave a count that does not divide MaxValue. For
 				// example, a value above 50 is cut to 50 even when 50 is not a divisor.
@@ -323,13 +323,12 @@ namespace BrareZo
 			set 
 			{ 
 				nMaxValue = value; 
-				// Rebuilds the list of every divisor of MaxValue that Divide chooses from. Despite
-				// the field name, the list holds divisors, not primes. The current Divide value is
-				// then snapped again to the new list.
-				alPrimeNumber.Clear();
+				// Rebuilds the list of every divisor of MaxValue that Divide chooses from. The
+				// current Divide value is then snapped again to the new list.
+				alDivisor.Clear();
 				for(int i = 1; i<=nMaxValue; i++)
 					if(nMaxValue % i == 0) 
-						alPrimeNumber.Add(i);
+						alDivisor.Add(i);
 				Divide = nDivide;
 				Invalidate();
 			}
@@ -351,7 +350,7 @@ namespace BrareZo
 		private Color fillColor = Color.Orange;
 		private Int32 nValue = 0;
 
-		private System.Collections.ArrayList alPrimeNumber = new ArrayList();
+		private System.Collections.ArrayList alDivisor = new ArrayList();
 		private Int32 nDivide = 1;
 
 		private Int32 nMaxValue = 100;
@@ -545,7 +544,7 @@ namespace BrareZo
 			else 
 			{
 				// 마크 위치 설정을 위한 계산
-				double GradHorzW = Convert.ToDouble((Height - 12))/ (Convert.ToDouble(nMaxValue)) * Convert.ToDouble(nValue);
+				double GradHorzH = Convert.ToDouble((Height - 12))/ (Convert.ToDouble(nMaxValue)) * Convert.ToDouble(nValue);
 
 				double ykm;
 				ykm = 0;
@@ -553,12 +552,12 @@ namespace BrareZo
 				if(nValue != 0 & nValue != nMaxValue) 
 				{
 					double ykm2 = Convert.ToDouble((Height - 6))/ (Convert.ToDouble(nMaxValue)) * Convert.ToDouble(nValue);
-					ykm = 3 - (ykm2 - GradHorzW);
-					GradHorzW -= ykm;
+					ykm = 3 - (ykm2 - GradHorzH);
+					GradHorzH -= ykm;
 				}
 				TRIVERTEX[] vertex2 = {
-										  new TRIVERTEX(3, Height - 3 - Convert.ToInt32(Math.Floor(GradHorzW)) - 6, Convert.ToUInt16(AddColor(pFillColor.R,80) << 8),Convert.ToUInt16(AddColor(pFillColor.G,80) << 8),Convert.ToUInt16(AddColor(pFillColor.B,80) << 8), 0x0000),
-										  new TRIVERTEX(Width - 3, Height - 3 - Convert.ToInt32(Math.Floor(GradHorzW)), Convert.ToUInt16(pFillColor.R << 8), Convert.ToUInt16(pFillColor.G << 8), Convert.ToUInt16(pFillColor.B << 8), 0x0000)
+										  new TRIVERTEX(3, Height - 3 - Convert.ToInt32(Math.Floor(GradHorzH)) - 6, Convert.ToUInt16(AddColor(pFillColor.R,80) << 8),Convert.ToUInt16(AddColor(pFillColor.G,80) << 8),Convert.ToUInt16(AddColor(pFillColor.B,80) << 8), 0x0000),
+										  new TRIVERTEX(Width - 3, Height - 3 - Convert.ToInt32(Math.Floor(GradHorzH)), Convert.ToUInt16(pFillColor.R << 8), Convert.ToUInt16(pFillColor.G << 8), Convert.ToUInt16(pFillColor.B << 8), 0x0000)
 									  };
 
 				GRADIENT_RECT[] gRect2 = {new GRADIENT_RECT(0, 1)};
@@ -574,7 +573,7 @@ namespace BrareZo
 				}
 				g.ReleaseHdc(hdc);
 
-				int markY = Height - 3 - Convert.ToInt32(Math.Floor(GradHorzW));
+				int markY = Height - 3 - Convert.ToInt32(Math.Floor(GradHorzH));
 				pen.Width = 1;
 				pen.Color = plineColor;
 				g.DrawLine(pen, 2, markY - 5, 2, markY - 3);

@@ -44,8 +44,8 @@ namespace BrareZo
 
 		private System.Drawing.Imaging.ImageAttributes ia = new System.Drawing.Imaging.ImageAttributes();
 		private System.Drawing.Imaging.ImageAttributes ia2 = new System.Drawing.Imaging.ImageAttributes();
-		private System.Drawing.Bitmap bmClick=null;
 		private System.Drawing.Bitmap bmNoClick=null;
+		private System.Drawing.Bitmap bmClick=null;
 		private bool bClick=false;
 		private eDirection eDir=eDirection.UP;
 		private int nLineWidth=20;
@@ -259,19 +259,19 @@ namespace BrareZo
 		/// </summary>
 		protected override void OnResize(System.EventArgs e)
 		{
-			if(bmClick!=null)
-			{
-				bmClick.Dispose();
-				bmClick=null;
-			}
 			if(bmNoClick!=null)
 			{
 				bmNoClick.Dispose();
 				bmNoClick=null;
 			}
+			if(bmClick!=null)
+			{
+				bmClick.Dispose();
+				bmClick=null;
+			}
 			bool bSize=Width>0&&Height>0;
-			bmClick=bSize?new Bitmap(Width,Height):null;
 			bmNoClick=bSize?new Bitmap(Width,Height):null;
+			bmClick=bSize?new Bitmap(Width,Height):null;
 			ReBitmapSet();
 			base.OnResize(e);
 		}
@@ -290,7 +290,7 @@ namespace BrareZo
 		/// Paints a vertical gradient into bmMem, then cuts it to a triangle. Everything outside
 		/// the triangle is left as (250,250,0), which ia2 in DrawTriagle treats as transparent.
 		/// </summary>
-		private void DrawMask(Bitmap bmMem,int Gap,Color startColor,Color endColor,bool e)
+		private void DrawMask(Bitmap bmMem,int Gap,Color startColor,Color endColor,bool bBaseStrip)
 		{
 			Bitmap m=new Bitmap(Width,Height);
 			Graphics g=Graphics.FromImage(m);
@@ -360,35 +360,35 @@ namespace BrareZo
 			gmem.ReleaseHdc(hdcMem);
 
 			// Blanks a strip along the base with the key colour so the border also shows at the
-			// base. Its depth is nLineWidth scaled by half the base over the slant length h. For
-			// example, W=100 and H=100 give h=sqrt(50*50+100*100)≈111.8, so gg=20*50/111.8≈8.9,
-			// which rounds to 9. Width/2 uses integer division, so odd widths lose half a pixel.
-			if(e==true)
+			// base. Its depth is nLineWidth scaled by half the base over the slant length. For
+			// example, W=100 and H=100 give slant=sqrt(50*50+100*100)≈111.8, so
+			// depth=20*50/111.8≈8.9, which rounds to 9. Width/2 uses integer division, so odd widths lose half a pixel.
+			if(bBaseStrip==true)
 			{				
 				SolidBrush r=new SolidBrush(Color.FromArgb(250,250,0)); 
-				double h,gg,i,j,k,l,f,ff;
+				double slant,depth;
 
 				switch(eDir)
 				{
 					case eDirection.UP:
-						h=Math.Sqrt((double)(Width/2*(Width/2)+Height*(Height)));
-						gg=(double)nLineWidth*((double)(Width/2)/h);
-						gmem.FillRectangle(r,new Rectangle(0,Height-Convert.ToInt32(gg),Width,Convert.ToInt32(gg)));
+						slant=Math.Sqrt((double)(Width/2*(Width/2)+Height*(Height)));
+						depth=(double)nLineWidth*((double)(Width/2)/slant);
+						gmem.FillRectangle(r,new Rectangle(0,Height-Convert.ToInt32(depth),Width,Convert.ToInt32(depth)));
 						break;
 					case eDirection.DOWN:
-						i=Math.Sqrt((double)(Width/2*(Width/2)+Height*(Height)));
-						j=(double)nLineWidth*((double)(Width/2)/i);
-						gmem.FillRectangle(r,new Rectangle(0,0,Width,Convert.ToInt32(j)));
+						slant=Math.Sqrt((double)(Width/2*(Width/2)+Height*(Height)));
+						depth=(double)nLineWidth*((double)(Width/2)/slant);
+						gmem.FillRectangle(r,new Rectangle(0,0,Width,Convert.ToInt32(depth)));
 						break;
 					case eDirection.LEFT:	
-						k=Math.Sqrt((double)(Height/2*(Height/2)+Width*(Width)));
-						l=(double)nLineWidth*((double)(Height/2)/k);
-						gmem.FillRectangle(r,new Rectangle(Width-Convert.ToInt32(l),0,Convert.ToInt32(l),Height));
+						slant=Math.Sqrt((double)(Height/2*(Height/2)+Width*(Width)));
+						depth=(double)nLineWidth*((double)(Height/2)/slant);
+						gmem.FillRectangle(r,new Rectangle(Width-Convert.ToInt32(depth),0,Convert.ToInt32(depth),Height));
 						break;
 					case eDirection.RIGHT:
-						f=Math.Sqrt((double)(Height/2*(Height/2)+Width*(Width)));
-						ff=(double)nLineWidth*((double)(Height/2)/f);
-						gmem.FillRectangle(r,new Rectangle(0,0,Convert.ToInt32(ff),Height));
+						slant=Math.Sqrt((double)(Height/2*(Height/2)+Width*(Width)));
+						depth=(double)nLineWidth*((double)(Height/2)/slant);
+						gmem.FillRectangle(r,new Rectangle(0,0,Convert.ToInt32(depth),Height));
 						break;
 				}
 				r.Dispose();
@@ -436,14 +436,13 @@ namespace BrareZo
 		}
 
 		/// <summary>
-		/// bmClick gets the normal colours and bmNoClick the pressed colours. OnPaint shows
-		/// bmNoClick while pressed, so both names and the bool passed here must be swapped
-		/// together.
+		/// bmNoClick gets the normal colours and bmClick the pressed colours, which OnPaint shows
+		/// while pressed.
 		/// </summary>
 		public void ReBitmapSet()
 		{
-			if(bmClick!=null)DrawTriagle(bmClick,false);
-			if(bmNoClick!=null)DrawTriagle(bmNoClick,true);
+			if(bmNoClick!=null)DrawTriagle(bmNoClick,false);
+			if(bmClick!=null)DrawTriagle(bmClick,true);
 		}
 
 		/// <summary>
@@ -453,12 +452,12 @@ namespace BrareZo
 		{
 			if( System.Environment.OSVersion.Platform == PlatformID.WinCE ) 
 			{
-				if(bmClick!=null&&bmNoClick!=null)
-					e.Graphics.DrawImage(bClick==true?bmNoClick:bmClick,0,0);
+				if(bmNoClick!=null&&bmClick!=null)
+					e.Graphics.DrawImage(bClick==true?bmClick:bmNoClick,0,0);
 			}
 			else
-			if(bmClick!=null&&bmNoClick!=null)
-				e.Graphics.DrawImage(bClick==true?bmNoClick:bmClick,0,0);
+			if(bmNoClick!=null&&bmClick!=null)
+				e.Graphics.DrawImage(bClick==true?bmClick:bmNoClick,0,0);
 		}
 
 		[DllImport("coredll.dll", EntryPoint="GradientFill")]
@@ -521,8 +520,8 @@ namespace BrareZo
 				{
 					components.Dispose();
 				}
-				if(bmClick!=null)bmClick.Dispose();
 				if(bmNoClick!=null)bmNoClick.Dispose();
+				if(bmClick!=null)bmClick.Dispose();
 				ia.Dispose();
 				ia2.Dispose();
 			}

@@ -80,39 +80,38 @@ namespace BrareZo
                 nCurX = (int)(Math.Cos((prevAngle - 90) * 3.14 / 180) * rad);
                 nCurY = (int)(Math.Sin((prevAngle - 90) * 3.14 / 180) * rad);
                 
-                // (nX,nY) and (nPrevX,nPrevY) are the min and max corners of the old and new
-                // marker positions.
-                int nX = nPrevCurX > nCurX ? nCurX : nPrevCurX;
-                int nY = nPrevCurY > nCurY ? nCurY : nPrevCurY;
+                // The corners of the box that spans the old and new marker positions.
+                int nMinX = nPrevCurX > nCurX ? nCurX : nPrevCurX;
+                int nMinY = nPrevCurY > nCurY ? nCurY : nPrevCurY;
 
-                int nPrevX = nPrevCurX < nCurX ? nCurX : nPrevCurX;
-                int nPrevY = nPrevCurY < nCurY ? nCurY : nPrevCurY;
+                int nMaxX = nPrevCurX < nCurX ? nCurX : nPrevCurX;
+                int nMaxY = nPrevCurY < nCurY ? nCurY : nPrevCurY;
 
-                bool nSKIP = false;
+                bool bOverlap = false;
 
                 // If the old and new 13x13 markers are at most 12 px apart on both axes, they
                 // overlap. Both are then redrawn in one offscreen patch so the erase and redraw
                 // show as one update.
-                if ((nX <= nPrevX && ((nX + 12) >= nPrevX)) && (nY <= nPrevY && ((nY + 12) >= nPrevY)))
+                if ((nMinX <= nMaxX && ((nMinX + 12) >= nMaxX)) && (nMinY <= nMaxY && ((nMinY + 12) >= nMaxY)))
                 {
-                    nSKIP = true;
+                    bOverlap = true;
                 }
 
                 Graphics gr = this.CreateGraphics();
                 SolidBrush br = new SolidBrush(Color.DarkGreen);
 
-                if (nSKIP)
+                if (bOverlap)
                 {
                     // The patch spans both marker positions. The +13 covers the marker's own width
                     // and height.
-                    Bitmap bmBuffer = new Bitmap((nPrevX - nX) + 13, (nPrevY - nY) + 13);
+                    Bitmap bmBuffer = new Bitmap((nMaxX - nMinX) + 13, (nMaxY - nMinY) + 13);
                     Graphics grBuffer = Graphics.FromImage(bmBuffer);
 
                     // The source rectangle converts control coordinates to background-bitmap
                     // coordinates. It subtracts the offset at which OnPaint centres the
                     // background. 75 - 6 puts the 13 px marker's centre on the orbit point.
                     grBuffer.DrawImage(bmWhirlBG, new Rectangle(0, 0, bmBuffer.Width, bmBuffer.Height),
-                    new Rectangle(75 + nX - 6 - (this.Height / 2 - bmWhirlBG.Width / 2), 75 + nY - 6 - (this.Height / 2 - bmWhirlBG.Height / 2), bmBuffer.Width, bmBuffer.Height),
+                    new Rectangle(75 + nMinX - 6 - (this.Height / 2 - bmWhirlBG.Width / 2), 75 + nMinY - 6 - (this.Height / 2 - bmWhirlBG.Height / 2), bmBuffer.Width, bmBuffer.Height),
                     GraphicsUnit.Pixel);
 
                     // The new marker is placed relative to the patch's top-left corner. A negative
@@ -122,7 +121,7 @@ namespace BrareZo
                     
 
                     grBuffer.Dispose();
-                    gr.DrawImage(bmBuffer, 75 + nX - 6, 75 + nY - 6);
+                    gr.DrawImage(bmBuffer, 75 + nMinX - 6, 75 + nMinY - 6);
                     bmBuffer.Dispose();
 
                 }
