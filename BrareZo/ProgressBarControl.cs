@@ -20,7 +20,7 @@ namespace BrareZo
         }
         #region WinAPI Gradient
         /// <summary>
-        /// These mode values match the literals 0 and 1 passed to the gradient calls below.
+        /// The mode values passed to the gradient calls below.
         /// </summary>
         public const uint GRADIENT_FILL_RECT_H = 0x00000000;
         public const uint GRADIENT_FILL_RECT_V = 0x00000001;
@@ -207,15 +207,15 @@ namespace BrareZo
                 // GdiGradientFill from gdi32.dll. The platform check picks the matching import.
                 if (Environment.OSVersion.Platform == PlatformID.WinCE)
                 {
-                    // Mode 1 is GRADIENT_FILL_RECT_V, so the horizontal bar shades from top to
-                    // bottom. The empty gradient goes first so the fill paints over it.
-                    ProgressBarControl.GradientFillCE(hdc, tvrt, 2, gt, 1, 1);
-                    ProgressBarControl.GradientFillCE(hdc, tvrt2, 2, gt2, 1, 1);
+                    // GRADIENT_FILL_RECT_V shades the horizontal bar from top to bottom. The empty
+                    // gradient goes first so the fill paints over it.
+                    ProgressBarControl.GradientFillCE(hdc, tvrt, 2, gt, 1, GRADIENT_FILL_RECT_V);
+                    ProgressBarControl.GradientFillCE(hdc, tvrt2, 2, gt2, 1, GRADIENT_FILL_RECT_V);
                 }
                 else
                 {
-                    ProgressBarControl.GradientFillWin(hdc, tvrt, 2, gt, 1, 1);
-                    ProgressBarControl.GradientFillWin(hdc, tvrt2, 2, gt2, 1, 1);
+                    ProgressBarControl.GradientFillWin(hdc, tvrt, 2, gt, 1, GRADIENT_FILL_RECT_V);
+                    ProgressBarControl.GradientFillWin(hdc, tvrt2, 2, gt2, 1, GRADIENT_FILL_RECT_V);
                 }
                 g.ReleaseHdc(hdc);
                 tvrt = null;
@@ -253,15 +253,14 @@ namespace BrareZo
                 IntPtr hdc = g.GetHdc();
                 if (Environment.OSVersion.Platform == PlatformID.WinCE)
                 {
-                    // Mode 0 is GRADIENT_FILL_RECT_H, so the vertical bar shades from left to
-                    // right.
-                    ProgressBarControl.GradientFillCE(hdc, tvrt, 2, gt, 1, 0);
-                    ProgressBarControl.GradientFillCE(hdc, tvrt2, 2, gt2, 1, 0);
+                    // GRADIENT_FILL_RECT_H shades the vertical bar from left to right.
+                    ProgressBarControl.GradientFillCE(hdc, tvrt, 2, gt, 1, GRADIENT_FILL_RECT_H);
+                    ProgressBarControl.GradientFillCE(hdc, tvrt2, 2, gt2, 1, GRADIENT_FILL_RECT_H);
                 }
                 else
                 {
-                    ProgressBarControl.GradientFillWin(hdc, tvrt, 2, gt, 1, 0);
-                    ProgressBarControl.GradientFillWin(hdc, tvrt2, 2, gt2, 1, 0);
+                    ProgressBarControl.GradientFillWin(hdc, tvrt, 2, gt, 1, GRADIENT_FILL_RECT_H);
+                    ProgressBarControl.GradientFillWin(hdc, tvrt2, 2, gt2, 1, GRADIENT_FILL_RECT_H);
                 }
                 g.ReleaseHdc(hdc);
                 tvrt = null;
@@ -317,13 +316,13 @@ namespace BrareZo
                 IntPtr hdc = g.GetHdc();
                 if (Environment.OSVersion.Platform == PlatformID.WinCE)
                 {
-                    ProgressBarControl.GradientFillCE(hdc, tvrt, 2, gt, 1, 1);
-                    ProgressBarControl.GradientFillCE(hdc, tvrt2, 2, gt2, 1, 1);
+                    ProgressBarControl.GradientFillCE(hdc, tvrt, 2, gt, 1, GRADIENT_FILL_RECT_V);
+                    ProgressBarControl.GradientFillCE(hdc, tvrt2, 2, gt2, 1, GRADIENT_FILL_RECT_V);
                 }
                 else
                 {
-                    ProgressBarControl.GradientFillWin(hdc, tvrt, 2, gt, 1, 1);
-                    ProgressBarControl.GradientFillWin(hdc, tvrt2, 2, gt2, 1, 1);
+                    ProgressBarControl.GradientFillWin(hdc, tvrt, 2, gt, 1, GRADIENT_FILL_RECT_V);
+                    ProgressBarControl.GradientFillWin(hdc, tvrt2, 2, gt2, 1, GRADIENT_FILL_RECT_V);
                 }
                 g.ReleaseHdc(hdc);
                 tvrt = null;
@@ -363,13 +362,13 @@ namespace BrareZo
                 IntPtr hdc = g.GetHdc();
                 if (Environment.OSVersion.Platform == PlatformID.WinCE)
                 {
-                    ProgressBarControl.GradientFillCE(hdc, tvrt, 2, gt, 1, 0);
-                    ProgressBarControl.GradientFillCE(hdc, tvrt2, 2, gt2, 1, 0);
+                    ProgressBarControl.GradientFillCE(hdc, tvrt, 2, gt, 1, GRADIENT_FILL_RECT_H);
+                    ProgressBarControl.GradientFillCE(hdc, tvrt2, 2, gt2, 1, GRADIENT_FILL_RECT_H);
                 }
                 else
                 {
-                    ProgressBarControl.GradientFillWin(hdc, tvrt, 2, gt, 1, 0);
-                    ProgressBarControl.GradientFillWin(hdc, tvrt2, 2, gt2, 1, 0);
+                    ProgressBarControl.GradientFillWin(hdc, tvrt, 2, gt, 1, GRADIENT_FILL_RECT_H);
+                    ProgressBarControl.GradientFillWin(hdc, tvrt2, 2, gt2, 1, GRADIENT_FILL_RECT_H);
                 }
                 g.ReleaseHdc(hdc);
                 tvrt = null;

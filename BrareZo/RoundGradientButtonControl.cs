@@ -363,10 +363,9 @@ namespace BrareZo
                                       new TRIVERTEX(this.Width-3, this.Height-6, System.Convert.ToUInt16(c2.R << 8),System.Convert.ToUInt16(c2.G<<8),System.Convert.ToUInt16(c2.B<<8),0x0000)
                                   };
 
-            // The two values passed here are 0 and 1, and they act as indices into the two-entry
-            // vertex array, not as fill modes. Vertex 0 is the upper-left corner and vertex 1 is
-            // the lower-right.
-            GRADIENT_RECT[] myGRect={  new GRADIENT_RECT(GRADIENT_FILL_RECT_H,GRADIENT_FILL_RECT_V)};
+            // The two values are indices into the two-entry vertex array: vertex 0 is the
+            // upper-left corner and vertex 1 is the lower-right.
+            GRADIENT_RECT[] myGRect={  new GRADIENT_RECT(0,1)};
 #region call api GradientFill.
             // GetHdc locks the Graphics object, so no managed drawing may happen on memOff until
             // ReleaseHdc is called. The string is drawn only after the release for this reason.
@@ -443,7 +442,7 @@ namespace BrareZo
                                       new TRIVERTEX(this.Width-3, this.Height-6, System.Convert.ToUInt16(c2_.R << 8),System.Convert.ToUInt16(c2_.G<<8),System.Convert.ToUInt16(c2_.B<<8),0x0000)
                                   };
 
-            GRADIENT_RECT[] myGRect1={  new GRADIENT_RECT(GRADIENT_FILL_RECT_H,GRADIENT_FILL_RECT_V)};
+            GRADIENT_RECT[] myGRect1={  new GRADIENT_RECT(0,1)};
             #region call api GradientFill.
             IntPtr ipDC1=memOn.GetHdc();
             if (System.Environment.OSVersion.Platform == PlatformID.WinCE)

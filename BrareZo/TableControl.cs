@@ -343,15 +343,14 @@ namespace BrareZo
 			IntPtr hdc=gp.GetHdc(); 
 			if(System.Environment.OSVersion.Platform==PlatformID.WinCE)
 			{
-				// GRADIENT_FILL_RECT_H+2 is the vertex count (2). GRADIENT_FILL_RECT_H+1 equals
-				// GRADIENT_FILL_RECT_V, so the fill runs top to bottom.
-				GradientFillCE(hdc,TableVertexs,GRADIENT_FILL_RECT_H+2,RectCell,1,GRADIENT_FILL_RECT_H+1); 
-				GradientFillCE(hdc,ColumnVertexs,GRADIENT_FILL_RECT_H+2,ColumnRect,1,GRADIENT_FILL_RECT_H+1); 
+				// Each fill takes two vertices, and GRADIENT_FILL_RECT_V runs it top to bottom.
+				GradientFillCE(hdc,TableVertexs,2,RectCell,1,GRADIENT_FILL_RECT_V); 
+				GradientFillCE(hdc,ColumnVertexs,2,ColumnRect,1,GRADIENT_FILL_RECT_V); 
 			}
 			else
 			{
-				GradientFillWin(hdc,TableVertexs,GRADIENT_FILL_RECT_H+2,RectCell,1,GRADIENT_FILL_RECT_H+1); 
-				GradientFillWin(hdc,ColumnVertexs,GRADIENT_FILL_RECT_H+2,ColumnRect,1,GRADIENT_FILL_RECT_H+1); 
+				GradientFillWin(hdc,TableVertexs,2,RectCell,1,GRADIENT_FILL_RECT_V); 
+				GradientFillWin(hdc,ColumnVertexs,2,ColumnRect,1,GRADIENT_FILL_RECT_V); 
 			}
 			gp.ReleaseHdc(hdc); 
 			#endregion

@@ -52,7 +52,7 @@ namespace BrareZo
             nPrevCurX = nCurX;
             nPrevCurY = nCurY;
 
-            timer1.Interval = 10;
+            timer1.Interval = nTimerInterval;
             timer1.Enabled = false;
             timer1.Tick+=new EventHandler(timer1_Tick);
 
