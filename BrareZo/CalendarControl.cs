@@ -400,7 +400,7 @@ namespace BrareZo
 						g.DrawString(ls[i],this.Font,b,
 							nWidth*(nIndex%7)+3-nWidth+2+(nWidth*3/2-sf.Width/2),
 							nHeight*(nIndex/7+2)+2-nHeight+2+5
-							+(nHeight*3/2-sf.Height*((float)ls.Length)/2)
+							+(nHeight*3/2-sf.Height*ls.Length/2)
 							+(i*sf.Height));
 					}
 				}

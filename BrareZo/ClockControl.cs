@@ -463,7 +463,7 @@ namespace BrareZo
             // Centres the time string in the control. With Width = 150 and sF.Width = 100, x = 75
             // - 50 = 25. The +3 moves it slightly downward, below the date line drawn at y = 3.
             g.DrawString(strTime, this.timeFont, sBrush,                            // draw time string
-                (this.Width/2) - (sF.Width/2) + 0, (this.Height/2) - (sF.Height/2) + 3);
+                (this.Width/2) - (sF.Width/2), (this.Height/2) - (sF.Height/2) + 3);
             #endregion Display Clock
 
             lp.Dispose();

@@ -206,15 +206,15 @@ namespace BrareZo{
 			bg.Clear(this.BackColor);
 			// The four 10x10 ellipses round the corners. The rectangles after them fill the centre
 			// and the four edge strips between the corners, leaving the panel one solid shape.
-			bg.FillEllipse(sbrush,new Rectangle(0,0,(int)10,(int)10));
-			bg.FillEllipse(sbrush,new Rectangle((int)(this.Width-11),0,(int)10,(int)10));
-			bg.FillEllipse(sbrush,new Rectangle((int)0,(int)(this.Height-11),(int)10,(int)10));
-			bg.FillEllipse(sbrush,new Rectangle((int)(this.Width-11),(int)(this.Height-11),(int)10,(int)10));
+			bg.FillEllipse(sbrush,new Rectangle(0,0,10,10));
+			bg.FillEllipse(sbrush,new Rectangle(this.Width-11,0,10,10));
+			bg.FillEllipse(sbrush,new Rectangle(0,this.Height-11,10,10));
+			bg.FillEllipse(sbrush,new Rectangle(this.Width-11,this.Height-11,10,10));
 			bg.FillRectangle(sbrush,new Rectangle(5,5,this.Width-10,this.Height-10));
 			bg.FillRectangle(sbrush,new Rectangle(5,0,this.Width-10,5));
 			bg.FillRectangle(sbrush,new Rectangle(5,this.Height-5,this.Width-10,5));
 			bg.FillRectangle(sbrush,new Rectangle(0,5,5,this.Height-10));
-			bg.FillRectangle(sbrush,new Rectangle((int)(this.Width-9),(int)5,(int)this.Width-10,(int)this.Height-10));
+			bg.FillRectangle(sbrush,new Rectangle(this.Width-9,5,this.Width-10,this.Height-10));
 
 			// The bevel darkens the top and left edges and lightens the bottom and right edges,
 			// using one shade per pixel row going inward. With the default LightGray
@@ -224,13 +224,13 @@ namespace BrareZo{
 			pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,120),MinusColor(g,120),MinusColor(b,120));
 			// When LeftRectMode is set, each line starts at x = 0 so the left corners come out
 			// square rather than cut diagonally.
-			bg.DrawLine(pen1,(bLeftRectMode==false?4:0),(int)0,(int)(this.Width-6),(int)0);
+			bg.DrawLine(pen1,(bLeftRectMode==false?4:0),0,this.Width-6,0);
 			pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,105),MinusColor(g,105),MinusColor(b,105));
-			bg.DrawLine(pen1,(bLeftRectMode==false?2:0),1,(int)(this.Width-4),1);
+			bg.DrawLine(pen1,(bLeftRectMode==false?2:0),1,this.Width-4,1);
 			pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,70),MinusColor(g,70),MinusColor(b,70));
-			bg.DrawLine(pen1,(bLeftRectMode==false?1:0),2,(int)(this.Width-3),2);
+			bg.DrawLine(pen1,(bLeftRectMode==false?1:0),2,this.Width-3,2);
 			pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,25),MinusColor(g,25),MinusColor(b,25));
-			bg.DrawLine(pen1,(bLeftRectMode==false?0:0),3,(int)(this.Width-2),3);
+			bg.DrawLine(pen1,(bLeftRectMode==false?0:0),3,this.Width-2,3);
 			pen1.Color=System.Drawing.Color.FromArgb(AddColor(r,50),AddColor(g,50),AddColor(b,50));
 			bg.DrawLine(pen1,(bLeftRectMode==false?4:0),this.Height-1,this.Width-6,this.Height-1);
 			pen1.Color=System.Drawing.Color.FromArgb(AddColor(r,40),AddColor(g,40),AddColor(b,40));
@@ -250,7 +250,7 @@ namespace BrareZo{
 			pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,120),MinusColor(g,120),MinusColor(b,120));
 			// In LeftRectMode the left edge lines span the full height, because there is no
 			// rounded corner to leave room for.
-			bg.DrawLine(pen1,(int)0,(bLeftRectMode==false?5:0),0,(bLeftRectMode==false?this.Height-5:this.Height-1));
+			bg.DrawLine(pen1,0,(bLeftRectMode==false?5:0),0,(bLeftRectMode==false?this.Height-5:this.Height-1));
 			pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,105),MinusColor(g,105),MinusColor(b,105));
 			bg.DrawLine(pen1,1,(bLeftRectMode==false?3:1),1,(bLeftRectMode==false?this.Height-6:this.Height-2));
 			pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,70),MinusColor(g,70),MinusColor(b,70));
@@ -262,11 +262,11 @@ namespace BrareZo{
 			// skipped in LeftRectMode because the left corners are square there.
 			if(bLeftRectMode==false){
 				pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,120),MinusColor(g,120),MinusColor(b,120));
-				bg.DrawLine(pen1,(int)1,(int)3,(int)3,(int)1);
-				bg.DrawLine(pen1,(int)1,(int)4,(int)4,(int)1);
+				bg.DrawLine(pen1,1,3,3,1);
+				bg.DrawLine(pen1,1,4,4,1);
 				pen1.Color=System.Drawing.Color.FromArgb(MinusColor(r,105),MinusColor(g,105),MinusColor(b,105));
-				bg.DrawLine(pen1,(int)2,(int)4,(int)4,2);
-				bg.DrawLine(pen1,(int)2,(int)5,(int)5,2);
+				bg.DrawLine(pen1,2,4,4,2);
+				bg.DrawLine(pen1,2,5,5,2);
 				pen1.Color=System.Drawing.Color.FromArgb(AddColor(r,50),AddColor(g,50),AddColor(b,50));
 				bg.DrawLine(pen1,this.Width-2,this.Height-4,this.Width-4,this.Height-2);
 				bg.DrawLine(pen1,this.Width-2,this.Height-5,this.Width-5,this.Height-2);

@@ -175,7 +175,7 @@ namespace BrareZo
                 // Width - 6. The cached fill always spans the whole track. With Width 170 it runs
                 // 164 px, from x = 3 to x = 167. MaxValue must be positive: at 0 the double
                 // becomes NaN and Convert.ToInt32 throws.
-                double dwCurrentX = (double)((double)Convert.ToDouble(Width - 6) / (double)nMaxValue * Convert.ToDouble(nMaxValue));
+                double dwCurrentX = Convert.ToDouble(Width - 6) / nMaxValue * Convert.ToDouble(nMaxValue);
                 TRIVERTEX[] tvrt = new TRIVERTEX[2] 
                 { 
                     new TRIVERTEX(0,0,
@@ -225,7 +225,7 @@ namespace BrareZo
             }
             else
             {             
-                double dwCurrentY = (double)((double)Convert.ToDouble(Height - 6) / (double)nMaxValue * Convert.ToDouble(nMaxValue));
+                double dwCurrentY = Convert.ToDouble(Height - 6) / nMaxValue * Convert.ToDouble(nMaxValue);
                 TRIVERTEX[] tvrt = new TRIVERTEX[2] 
                 { 
                     new TRIVERTEX(0,0,
@@ -288,7 +288,7 @@ namespace BrareZo
             {
                 // The factor 0 gives the fill gradient zero width, so the empty bitmap shows only
                 // the empty gradient and the frame.
-                double dwCurrentX = (double)((double)Convert.ToDouble(Width - 6) / (double)nMaxValue * Convert.ToDouble(0));
+                double dwCurrentX = Convert.ToDouble(Width - 6) / nMaxValue * Convert.ToDouble(0);
                 TRIVERTEX[] tvrt = new TRIVERTEX[2] 
                 { 
                     new TRIVERTEX(0,0,
@@ -334,7 +334,7 @@ namespace BrareZo
             {
                 // The factor 0 puts the fill start at Height - 3, so almost nothing of the fill
                 // gradient lands in the empty bitmap.
-                double dwCurrentY = (double)((double)Convert.ToDouble(Height - 6) / (double)nMaxValue * Convert.ToDouble(0));
+                double dwCurrentY = Convert.ToDouble(Height - 6) / nMaxValue * Convert.ToDouble(0);
                 TRIVERTEX[] tvrt = new TRIVERTEX[2] 
                 { 
                     new TRIVERTEX(0,0,
@@ -413,12 +413,12 @@ namespace BrareZo
                 // one. With Width 170, MaxValue 100 and Value 50 the slice is floor(164 / 100 *
                 // 50) = 82 px wide, starting at x = 3. A Value above MaxValue gives a wider slice
                 // than the track.
-                double dwCurrentX = (double)((double)Convert.ToDouble(Width - 6) / (double)nMaxValue * Convert.ToDouble(nValue));
-                g.DrawImage(bmMemF, new Rectangle(3, 0, Convert.ToInt32(Math.Floor(dwCurrentX) + 0), Height), new Rectangle(3, 0, Convert.ToInt32(Math.Floor(dwCurrentX) + 0), Height), GraphicsUnit.Pixel);
+                double dwCurrentX = Convert.ToDouble(Width - 6) / nMaxValue * Convert.ToDouble(nValue);
+                g.DrawImage(bmMemF, new Rectangle(3, 0, Convert.ToInt32(Math.Floor(dwCurrentX)), Height), new Rectangle(3, 0, Convert.ToInt32(Math.Floor(dwCurrentX)), Height), GraphicsUnit.Pixel);
             }
             else
             {
-                double dwCurrentY = (double)((double)Convert.ToDouble(Height - 6) / (double)nMaxValue * Convert.ToDouble(nValue));
+                double dwCurrentY = Convert.ToDouble(Height - 6) / nMaxValue * Convert.ToDouble(nValue);
                 // The vertical bar grows upward from Height - 3. With Height 20, MaxValue 100 and
                 // Value 50, floor(14 * 0.5) = 7, so the copy starts at y = 10 and runs to the
                 // bottom edge.

@@ -371,23 +371,23 @@ namespace BrareZo
 				switch(eDir)
 				{
 					case eDirection.UP:
-						slant=Math.Sqrt((double)(Width/2*(Width/2)+Height*(Height)));
-						depth=(double)nLineWidth*((double)(Width/2)/slant);
+						slant=Math.Sqrt(Width/2*(Width/2)+Height*Height);
+						depth=nLineWidth*((Width/2)/slant);
 						gmem.FillRectangle(r,new Rectangle(0,Height-Convert.ToInt32(depth),Width,Convert.ToInt32(depth)));
 						break;
 					case eDirection.DOWN:
-						slant=Math.Sqrt((double)(Width/2*(Width/2)+Height*(Height)));
-						depth=(double)nLineWidth*((double)(Width/2)/slant);
+						slant=Math.Sqrt(Width/2*(Width/2)+Height*Height);
+						depth=nLineWidth*((Width/2)/slant);
 						gmem.FillRectangle(r,new Rectangle(0,0,Width,Convert.ToInt32(depth)));
 						break;
 					case eDirection.LEFT:	
-						slant=Math.Sqrt((double)(Height/2*(Height/2)+Width*(Width)));
-						depth=(double)nLineWidth*((double)(Height/2)/slant);
+						slant=Math.Sqrt(Height/2*(Height/2)+Width*Width);
+						depth=nLineWidth*((Height/2)/slant);
 						gmem.FillRectangle(r,new Rectangle(Width-Convert.ToInt32(depth),0,Convert.ToInt32(depth),Height));
 						break;
 					case eDirection.RIGHT:
-						slant=Math.Sqrt((double)(Height/2*(Height/2)+Width*(Width)));
-						depth=(double)nLineWidth*((double)(Height/2)/slant);
+						slant=Math.Sqrt(Height/2*(Height/2)+Width*Width);
+						depth=nLineWidth*((Height/2)/slant);
 						gmem.FillRectangle(r,new Rectangle(0,0,Convert.ToInt32(depth),Height));
 						break;
 				}
