@@ -349,13 +349,12 @@ namespace BrareZo
 				// weekday rows. If the first falls on Wednesday (3), day 10 gives index 12, which
 				// is column 5 in the third drawn row.
 				int	nIndex = i-1+(int)firstDay.DayOfWeek;
-				int		nIndex1 = i;
 				
 				g.DrawString(i.ToString(),this.Font,b,nWidth*(nIndex%7)+(nWidth/2-sf.Width/2)+4,nHeight*(nIndex/7+2)+(nHeight/2-sf.Height/2)+3);
 
 				// Only the day number is compared here. The year and month check below keeps the
 				// outline off other months.
-				if(nIndex1 == dtNow.Day)
+				if(i == dtNow.Day)
 				{
 					p.Color = todayLine;
 					if(dtNow.Year == year && dtNow.Month == month)

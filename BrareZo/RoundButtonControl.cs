@@ -99,13 +99,9 @@ namespace BrareZo
 			if(this.Width == 0 || this.Height == 0)	return;
 			if(bmMemOn != null )		bmMemOn.Dispose();
 
-			// Fixed to true so this first half uses clickForeColor; the second half uses false for
-			// the released face.
-			bool Click = true;
-			
 			bmMemOn = new Bitmap(this.Width,this.Height);
 			Graphics gMemOn = Graphics.FromImage(bmMemOn);
-			SolidBrush sbMemOn = new SolidBrush((Click) ? clickForeColor : this.ForeColor);
+			SolidBrush sbMemOn = new SolidBrush(clickForeColor);
 			Pen pp = new Pen(Color.Black);
 			
 			// Clearing to BackColor paints the area outside the rounded corners. OnPaintBackground
@@ -125,9 +121,9 @@ namespace BrareZo
 			gMemOn.FillRectangle(sbMemOn,new Rectangle(this.Width-9,5,this.Width-10,this.Height-10));
 
 			int c1,c2,c3;
-			c1 = ((Click) ? clickForeColor.R : this.ForeColor.R);
-			c2 = ((Click) ? clickForeColor.G : this.ForeColor.G);
-			c3 = ((Click) ? clickForeColor.B : this.ForeColor.B);
+			c1 = clickForeColor.R;
+			c2 = clickForeColor.G;
+			c3 = clickForeColor.B;
 			// Top and left edges are lightened in steps of 120, 105, 70 and 25 from the outside
 			// inward. For example, R=100 gives 220, 205, 170 and 125, while R=200 clamps to 255
 			// for the first three steps.
@@ -210,11 +206,9 @@ namespace BrareZo
 
 			if(bmMemOff != null )		bmMemOff.Dispose();
 			
-			bool Click2 = false;
-			
 			bmMemOff = new Bitmap(this.Width,this.Height);
 			Graphics gMemOff = Graphics.FromImage(bmMemOff);
-			SolidBrush sbMemOff = new SolidBrush((Click2) ? clickForeColor : this.ForeColor);
+			SolidBrush sbMemOff = new SolidBrush(this.ForeColor);
 			Pen pp2 = new Pen(Color.Black);
 			
 			gMemOff.Clear(this.BackColor);
@@ -230,9 +224,9 @@ namespace BrareZo
 			gMemOff.FillRectangle(sbMemOff,new Rectangle(this.Width-9,5,this.Width-10,this.Height-10));
 
 			int c4,c5,c6;
-			c4 = ((Click2) ? clickForeColor.R : this.ForeColor.R);
-			c5 = ((Click2) ? clickForeColor.G : this.ForeColor.G);
-			c6 = ((Click2) ? clickForeColor.B : this.ForeColor.B);
+			c4 = this.ForeColor.R;
+			c5 = this.ForeColor.G;
+			c6 = this.ForeColor.B;
 			pp2.Color = Color.FromArgb(AddColor(c4,120),AddColor(c5,120),AddColor(c6,120));
 			gMemOff.DrawLine(pp2,5,0,(!bRightRectMode) ? this.Width-6 : this.Width-1 ,0);
 			pp2.Color = Color.FromArgb(AddColor(c4,105),AddColor(c5,105),AddColor(c6,105));

@@ -315,17 +315,14 @@ namespace BrareZo
             if(bmMemOff!=null)
                 bmMemOff.Dispose();
             
-            // This method renders both faces once, into off-screen bitmaps. b=false selects the
-            // normal colours for bmMemOff, and b=true selects the click colours for bmMemOn
-            // further down. Any property that changes appearance must call this method again, or
-            // the cached faces stay out of date.
-            bool b=false;
+            // This method renders both faces once, into off-screen bitmaps: bmMemOff in the
+            // normal colours, and bmMemOn in the click colours further down. Any property that
+            // changes appearance must call this method again, or the cached faces stay out of
+            // date.
             // The bitmap takes the control's current size.
             bmMemOff=new Bitmap(this.Width,this.Height);
             Graphics memOff=Graphics.FromImage(bmMemOff);
-            SolidBrush sb=new SolidBrush(b?clickStartColor:startColor);
-            Color c1=b?clickStartColor:startColor;
-            Color c2=b?clickEndColor:endColor;
+            SolidBrush sb=new SolidBrush(startColor);
             // The corner ellipses and edge strips are solid-colour shapes. Each ellipse is 10x10,
             // so the visible corner radius is about 5 pixels. The gradient passes that follow
             // cover only the interior.
@@ -347,20 +344,20 @@ namespace BrareZo
             // 7,3 to W-7,H-2, then 5,4 to W-5,H-3, then 4,6 to W-4,H-4, then 3,6 to W-3,H-6.
             // Stacked, these step in toward the rounded corners without covering them.
             TRIVERTEX[] tVertex = { 
-                                      new TRIVERTEX(7, 3, System.Convert.ToUInt16((b?clickStartColor.R:StartColor.R) << 8),System.Convert.ToUInt16((b?clickStartColor.G:StartColor.G)<<8),System.Convert.ToUInt16((b?clickStartColor.B:StartColor.B)<<8),0x0000),
-                                      new TRIVERTEX(this.Width-7, this.Height-2, System.Convert.ToUInt16(c2.R << 8),System.Convert.ToUInt16(c2.G<<8),System.Convert.ToUInt16(c2.B<<8),0x0000)
+                                      new TRIVERTEX(7, 3, System.Convert.ToUInt16(startColor.R << 8),System.Convert.ToUInt16(startColor.G<<8),System.Convert.ToUInt16(startColor.B<<8),0x0000),
+                                      new TRIVERTEX(this.Width-7, this.Height-2, System.Convert.ToUInt16(endColor.R << 8),System.Convert.ToUInt16(endColor.G<<8),System.Convert.ToUInt16(endColor.B<<8),0x0000)
                                   };
             TRIVERTEX[] tVertex1 = { 
-                                      new TRIVERTEX(5, 4, System.Convert.ToUInt16(c1.R << 8),System.Convert.ToUInt16(c1.G<<8),System.Convert.ToUInt16(c1.B<<8),0x0000),
-                                      new TRIVERTEX(this.Width-5, this.Height-3, System.Convert.ToUInt16(c2.R << 8),System.Convert.ToUInt16(c2.G<<8),System.Convert.ToUInt16(c2.B<<8),0x0000)
+                                      new TRIVERTEX(5, 4, System.Convert.ToUInt16(startColor.R << 8),System.Convert.ToUInt16(startColor.G<<8),System.Convert.ToUInt16(startColor.B<<8),0x0000),
+                                      new TRIVERTEX(this.Width-5, this.Height-3, System.Convert.ToUInt16(endColor.R << 8),System.Convert.ToUInt16(endColor.G<<8),System.Convert.ToUInt16(endColor.B<<8),0x0000)
                                   };
             TRIVERTEX[] tVertex2 = { 
-                                      new TRIVERTEX(4, 6, System.Convert.ToUInt16(c1.R << 8),System.Convert.ToUInt16(c1.G<<8),System.Convert.ToUInt16(c1.B<<8),0x0000),
-                                      new TRIVERTEX(this.Width-4, this.Height-4, System.Convert.ToUInt16(c2.R << 8),System.Convert.ToUInt16(c2.G<<8),System.Convert.ToUInt16(c2.B<<8),0x0000)
+                                      new TRIVERTEX(4, 6, System.Convert.ToUInt16(startColor.R << 8),System.Convert.ToUInt16(startColor.G<<8),System.Convert.ToUInt16(startColor.B<<8),0x0000),
+                                      new TRIVERTEX(this.Width-4, this.Height-4, System.Convert.ToUInt16(endColor.R << 8),System.Convert.ToUInt16(endColor.G<<8),System.Convert.ToUInt16(endColor.B<<8),0x0000)
                                   };
             TRIVERTEX[] tVertex3 = { 
-                                      new TRIVERTEX(3, 6, System.Convert.ToUInt16(c1.R << 8),System.Convert.ToUInt16(c1.G<<8),System.Convert.ToUInt16(c1.B<<8),0x0000),
-                                      new TRIVERTEX(this.Width-3, this.Height-6, System.Convert.ToUInt16(c2.R << 8),System.Convert.ToUInt16(c2.G<<8),System.Convert.ToUInt16(c2.B<<8),0x0000)
+                                      new TRIVERTEX(3, 6, System.Convert.ToUInt16(startColor.R << 8),System.Convert.ToUInt16(startColor.G<<8),System.Convert.ToUInt16(startColor.B<<8),0x0000),
+                                      new TRIVERTEX(this.Width-3, this.Height-6, System.Convert.ToUInt16(endColor.R << 8),System.Convert.ToUInt16(endColor.G<<8),System.Convert.ToUInt16(endColor.B<<8),0x0000)
                                   };
 
             // The two values are indices into the two-entry vertex array: vertex 0 is the
@@ -407,12 +404,9 @@ namespace BrareZo
                 bmMemOn.Dispose();
             // The second face repeats the same geometry with the click colours, so the two states
             // only differ in colour.
-            b=true;
             bmMemOn=new Bitmap(this.Width,this.Height);
             Graphics memOn=Graphics.FromImage(bmMemOn);
-            SolidBrush sb1=new SolidBrush(b?clickStartColor:startColor);
-            Color c1_=b?clickStartColor:startColor;
-            Color c2_=b?clickEndColor:endColor;
+            SolidBrush sb1=new SolidBrush(clickStartColor);
 
             memOn.Clear(this.BackColor);
             memOn.FillEllipse(sb1,new Rectangle(0,0,10,10));
@@ -426,20 +420,20 @@ namespace BrareZo
             memOn.FillRectangle(sb1,new Rectangle(this.Width-9,5,this.Width-10,this.Height-10));
 
             TRIVERTEX[] tVertex1_ = { 
-                                      new TRIVERTEX(7, 3, System.Convert.ToUInt16((b?clickStartColor.R:StartColor.R) << 8),System.Convert.ToUInt16((b?clickStartColor.G:StartColor.G)<<8),System.Convert.ToUInt16((b?clickStartColor.B:StartColor.B)<<8),0x0000),
-                                      new TRIVERTEX(this.Width-7, this.Height-2, System.Convert.ToUInt16(c2_.R << 8),System.Convert.ToUInt16(c2_.G<<8),System.Convert.ToUInt16(c2_.B<<8),0x0000)
+                                      new TRIVERTEX(7, 3, System.Convert.ToUInt16(clickStartColor.R << 8),System.Convert.ToUInt16(clickStartColor.G<<8),System.Convert.ToUInt16(clickStartColor.B<<8),0x0000),
+                                      new TRIVERTEX(this.Width-7, this.Height-2, System.Convert.ToUInt16(clickEndColor.R << 8),System.Convert.ToUInt16(clickEndColor.G<<8),System.Convert.ToUInt16(clickEndColor.B<<8),0x0000)
                                   };
             TRIVERTEX[] tVertex1_1 = { 
-                                      new TRIVERTEX(5, 4, System.Convert.ToUInt16(c1_.R << 8),System.Convert.ToUInt16(c1_.G<<8),System.Convert.ToUInt16(c1_.B<<8),0x0000),
-                                      new TRIVERTEX(this.Width-5, this.Height-3, System.Convert.ToUInt16(c2_.R << 8),System.Convert.ToUInt16(c2_.G<<8),System.Convert.ToUInt16(c2_.B<<8),0x0000)
+                                      new TRIVERTEX(5, 4, System.Convert.ToUInt16(clickStartColor.R << 8),System.Convert.ToUInt16(clickStartColor.G<<8),System.Convert.ToUInt16(clickStartColor.B<<8),0x0000),
+                                      new TRIVERTEX(this.Width-5, this.Height-3, System.Convert.ToUInt16(clickEndColor.R << 8),System.Convert.ToUInt16(clickEndColor.G<<8),System.Convert.ToUInt16(clickEndColor.B<<8),0x0000)
                                   };
             TRIVERTEX[] tVertex1_2 = { 
-                                      new TRIVERTEX(4, 6, System.Convert.ToUInt16(c1_.R << 8),System.Convert.ToUInt16(c1_.G<<8),System.Convert.ToUInt16(c1_.B<<8),0x0000),
-                                      new TRIVERTEX(this.Width-4, this.Height-4, System.Convert.ToUInt16(c2_.R << 8),System.Convert.ToUInt16(c2_.G<<8),System.Convert.ToUInt16(c2_.B<<8),0x0000)
+                                      new TRIVERTEX(4, 6, System.Convert.ToUInt16(clickStartColor.R << 8),System.Convert.ToUInt16(clickStartColor.G<<8),System.Convert.ToUInt16(clickStartColor.B<<8),0x0000),
+                                      new TRIVERTEX(this.Width-4, this.Height-4, System.Convert.ToUInt16(clickEndColor.R << 8),System.Convert.ToUInt16(clickEndColor.G<<8),System.Convert.ToUInt16(clickEndColor.B<<8),0x0000)
                                   };
             TRIVERTEX[] tVertex1_3 = { 
-                                      new TRIVERTEX(3, 6, System.Convert.ToUInt16(c1_.R << 8),System.Convert.ToUInt16(c1_.G<<8),System.Convert.ToUInt16(c1_.B<<8),0x0000),
-                                      new TRIVERTEX(this.Width-3, this.Height-6, System.Convert.ToUInt16(c2_.R << 8),System.Convert.ToUInt16(c2_.G<<8),System.Convert.ToUInt16(c2_.B<<8),0x0000)
+                                      new TRIVERTEX(3, 6, System.Convert.ToUInt16(clickStartColor.R << 8),System.Convert.ToUInt16(clickStartColor.G<<8),System.Convert.ToUInt16(clickStartColor.B<<8),0x0000),
+                                      new TRIVERTEX(this.Width-3, this.Height-6, System.Convert.ToUInt16(clickEndColor.R << 8),System.Convert.ToUInt16(clickEndColor.G<<8),System.Convert.ToUInt16(clickEndColor.B<<8),0x0000)
                                   };
 
             GRADIENT_RECT[] myGRect1={  new GRADIENT_RECT(0,1)};

@@ -98,7 +98,6 @@ namespace BrareZo
                 }
 
                 Graphics gr = this.CreateGraphics();
-                SolidBrush br = new SolidBrush(Color.DarkGreen);
 
                 if (bOverlap)
                 {
@@ -140,7 +139,6 @@ namespace BrareZo
                 }
                 
 
-                br.Dispose();
                 gr.Dispose();
 
                 // Handlers can read ChangeAngle for the in-between angle.
@@ -189,9 +187,6 @@ namespace BrareZo
             Bitmap bm = new Bitmap(this.Width, this.Height);
             Graphics gfx = Graphics.FromImage(bm);
             
-            SolidBrush br = new SolidBrush(this.ForeColor);
-            Pen tipen = new Pen(Color.Black);
-
             gfx.Clear(this.BackColor);
             
             int nCurX = (int)(Math.Cos((angle - 90) * 3.14 / 180) * rad);
@@ -200,15 +195,12 @@ namespace BrareZo
                  gfx.DrawImage(bmWhirlBG, new Rectangle(this.Height / 2 - bmWhirlBG.Width / 2, this.Height / 2 - bmWhirlBG.Height / 2, bmWhirlBG.Width, bmWhirlBG.Height), 0, 0, bmWhirlBG.Width, bmWhirlBG.Height, GraphicsUnit.Pixel, ia);
             
                 
-                br.Color = Color.DarkGreen;
 
                 gfx.DrawImage(bmWhirlPoint, new Rectangle(75 + nCurX - 6, 75 + nCurY - 6, 13, 13), 
                     0, 0, 13, 13, GraphicsUnit.Pixel, ia2);
 
 
             gfx.Dispose();
-            br.Dispose();
-            tipen.Dispose();
             if (Environment.OSVersion.Platform == PlatformID.WinCE)
                 e.Graphics.DrawImage(bm, 0, 0);
             else
