@@ -372,34 +372,34 @@ namespace BrareZo
 				{
 					pen.Width = 1;
 					pen.Color = fillStartColor;
-					// randomY climbs by one per column until it reaches 3 + size (3 for Small, 5
+					// tickY climbs by one per column until it reaches 3 + size (3 for Small, 5
 					// for Large), then falls, which draws a V-shaped tick. On a Medium box of
-					// width 15, x runs from 3 to 11 and randomY goes 1,2,3,4,3,2,1,0,-1.
-					int randomY = 0;
+					// width 15, x runs from 3 to 11 and tickY goes 1,2,3,4,3,2,1,0,-1.
+					int tickY = 0;
 					bool dirY = true;
 
 					for(int x = 3; x <= this.Width - 4; x++)
 					{
 						if(dirY)
 						{
-							randomY++;
+							tickY++;
 						}
 						else
 						{
-							randomY--;
+							tickY--;
 						}
-						if(randomY == 3 + (int)cseControlSize)
+						if(tickY == 3 + (int)cseControlSize)
 						{
 							dirY = false;
 						}
 
 						// Each column is a short vertical stroke three pixels tall. On a Medium
-						// box of height 15 with randomY at 1, it covers rows 6 to 8.
+						// box of height 15 with tickY at 1, it covers rows 6 to 8.
 						g.DrawLine(pen, 
 							x,
-							this.Height - (9 + (int)cseControlSize) + randomY,
+							this.Height - (9 + (int)cseControlSize) + tickY,
 							x,
-							this.Height - (7 + (int)cseControlSize) + randomY);
+							this.Height - (7 + (int)cseControlSize) + tickY);
 					}
 				}
 
