@@ -362,7 +362,8 @@ namespace BrareZo
 			// Blanks a strip along the base with the key colour so the border also shows at the
 			// base. Its depth is nLineWidth scaled by half the base over the slant length. For
 			// example, W=100 and H=100 give slant=sqrt(50*50+100*100)≈111.8, so
-			// depth=20*50/111.8≈8.9, which rounds to 9. Width/2 uses integer division, so odd widths lose half a pixel.
+			// depth=20*50/111.8≈8.9, which rounds to 9. Width/2 uses integer division, so odd
+			// widths lose half a pixel.
 			if(bBaseStrip==true)
 			{				
 				SolidBrush r=new SolidBrush(Color.FromArgb(250,250,0)); 
